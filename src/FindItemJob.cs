@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class FindItemJob : MonoBehaviour 
+{
+	public enum TYPE_ITEM
+	{
+		NONE = 0,
+		MOLOTOV = 1,
+		GRENADES = 2
+	}
+
+	public TYPE_ITEM typeItem = TYPE_ITEM.NONE;
+
+	public int itemCount = 10;
+	private bool isCompleted = false;
+
+	void OnTriggerEnter(Collider c)
+	{
+		if(isCompleted)
+		{
+			return;
+		}
+
+		// Matches any collider whose root object carries CharParameters.
+		if(c.transform.root.GetComponent<CharParameters>())
+		{
+			if(typeItem == TYPE_ITEM.GRENADES)
+			{
+				// Sets the count rather than adding to it.
+				CharParameters.inst.InventarGrenades = itemCount;
+			}
+			else if(typeItem == TYPE_ITEM.MOLOTOV)
+			{
+				CharParameters.inst.InventarMolotov = itemCount;
+			}
+			// Set before Completed so a second trigger in the same frame cannot complete twice.
+			isCompleted = true;
+			GetComponentInParent<BaseQuest>().Completed(true);
+		}
+	}
+}
