@@ -123,7 +123,7 @@ public class CharLife : MonoBehaviour,IFire {
 			if(GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>() && GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>().enabled){
 				isTaker = true;
 			}else if(GetComponent<AttakeOnPlayer>()){
-				CharParameters.inst.AddExp(100);
+				MainPlayer.instance.AddExp(100);
 			}
 			if(!isTaker){	
 				GetComponent<Collider>().enabled = false;
@@ -145,7 +145,7 @@ public class CharLife : MonoBehaviour,IFire {
 				
 				GameMenu.Instance.OnReplaySuccess += delegate() {
 					// Example: Max_health 1.5 restores 150 health.
-					lifes = CharParameters.inst.Max_health*100;
+					lifes = MainPlayer.instance.Max_health*100;
 				};
 				
 			}else{							
@@ -164,6 +164,8 @@ public class CharLife : MonoBehaviour,IFire {
 		if(OnHealthChanged!=null){
 			OnHealthChanged.Invoke(this.lifes,this.maxLife);
 		}
+		// Tells the object's other components of the hit (IsDieThenQuestComplete listens).
+		SendMessage("OnDamge", SendMessageOptions.DontRequireReceiver);
 
 	}
 

@@ -21,17 +21,17 @@ public class FindItemJob : MonoBehaviour
 			return;
 		}
 
-		// Matches any collider whose root object carries CharParameters.
-		if(c.transform.root.GetComponent<CharParameters>())
+		// Matches any collider whose root object carries MainPlayer.
+		if(c.transform.root.GetComponent<MainPlayer>())
 		{
 			if(typeItem == TYPE_ITEM.GRENADES)
 			{
 				// Sets the count rather than adding to it.
-				CharParameters.inst.InventarGrenades = itemCount;
+				MainPlayer.instance.InventarGrenades = itemCount;
 			}
 			else if(typeItem == TYPE_ITEM.MOLOTOV)
 			{
-				CharParameters.inst.InventarMolotov = itemCount;
+				MainPlayer.instance.InventarMolotov = itemCount;
 			}
 			// Set before Completed so a second trigger in the same frame cannot complete twice.
 			isCompleted = true;

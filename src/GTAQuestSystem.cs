@@ -124,7 +124,7 @@ public class GTAQuestSystem : MonoBehaviour
 
    		// With progress 3 and three story quests, index 3 is past the end, so a random quest is
    		// picked.
-   		if(curQuestInd > quests.Length - 1 && randomQuests != null)
+   		if(curQuestInd > quests.Length - 1 && randomQuests != null && randomQuests.Length > 0)
    		{
    			curQuest = randomQuests[UnityEngine.Random.Range(0, randomQuests.Length)];
    			curQuestName = curQuest.name;

@@ -42,7 +42,7 @@ public class HoldThePos : MonoBehaviour
 
 	void OnTriggerEnter(Collider c)
 	{
-		if(c.GetComponent<CharParameters>())
+		if(c.GetComponent<MainPlayer>())
 		{
 			stay = true;
 		}
@@ -50,7 +50,7 @@ public class HoldThePos : MonoBehaviour
 
 	void OnTriggerExit(Collider c)
 	{
-		if(c.GetComponent<CharParameters>())
+		if(c.GetComponent<MainPlayer>())
 		{
 			time = maxTime;
 			stay = false;

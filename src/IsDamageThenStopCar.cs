@@ -81,7 +81,7 @@ public class IsDamageThenStopCar : MonoBehaviour {
 					work.transform.position = pos2;
 					AIChar ai = work.GetComponent<AIChar>();
 					ai.SpeedCharacter = 1f;
-					ai.SetAttakedTarged(CharParameters.inst.transform);
+					ai.SetAttakedTarged(MainPlayer.instance.transform);
 				}
 			}
 		}

@@ -41,6 +41,8 @@ public class MainPlayer : MonoBehaviour
     private int m_inventarArmor;
     private int m_inventarAids;
     private int m_inventarEnergetics;
+    private int m_inventarGrenades;
+    private int m_inventarMolotov;
 
     private float m_max_speed = 1f;
     private float m_max_strangth = 1f;
@@ -149,6 +151,16 @@ public class MainPlayer : MonoBehaviour
     {
         get { return m_inventarEnergetics; }
         set { m_inventarEnergetics = value; }
+    }
+    public int InventarGrenades
+    {
+        get { return m_inventarGrenades; }
+        set { m_inventarGrenades = value; }
+    }
+    public int InventarMolotov
+    {
+        get { return m_inventarMolotov; }
+        set { m_inventarMolotov = value; }
     }
     public float Max_speed
     {
@@ -327,6 +339,8 @@ public class MainPlayer : MonoBehaviour
         m_inventarArmor = PlayerPrefs.GetInt("inventarArmor" + charName);
         m_inventarAids = PlayerPrefs.GetInt("inventarAids" + charName);
         m_inventarEnergetics = PlayerPrefs.GetInt("inventarEnergetics" + charName);
+        m_inventarGrenades = PlayerPrefs.GetInt("inventarGrenades" + charName);
+        m_inventarMolotov = PlayerPrefs.GetInt("inventarMolotov" + charName);
         
     }
 
@@ -353,6 +367,8 @@ public class MainPlayer : MonoBehaviour
         PlayerPrefs.SetInt("inventarArmor" + charName, m_inventarArmor);
         PlayerPrefs.SetInt("inventarAids" + charName, m_inventarAids);
         PlayerPrefs.SetInt("inventarEnergetics" + charName, m_inventarEnergetics);
+        PlayerPrefs.SetInt("inventarGrenades" + charName, m_inventarGrenades);
+        PlayerPrefs.SetInt("inventarMolotov" + charName, m_inventarMolotov);
 
         PlayerPrefs.SetFloat("max_speed" + charName, m_max_speed);
         PlayerPrefs.SetFloat("max_strangth" + charName, m_max_strangth);

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Audio_Manager : MonoBehaviour
+{
+	public enum GameStatus
+	{
+		OnDeath
+	}
+}

@@ -1,0 +1,5 @@
+public interface IFire
+{
+	void DealFireDamage(float damage);
+	void RenewFireResistance();
+}

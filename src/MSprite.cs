@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MSprite : MonoBehaviour
+{
+	public float alpha = 1f;
+}

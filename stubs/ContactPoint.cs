@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's ContactPoint.
+namespace UnityEngine
+{
+	public struct ContactPoint
+	{
+		public Collider otherCollider;
+	}
+}

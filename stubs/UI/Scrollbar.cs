@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine's UI Scrollbar.
+namespace UnityEngine.UI
+{
+	public class Scrollbar : MonoBehaviour
+	{
+	}
+}
