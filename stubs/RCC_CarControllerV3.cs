@@ -1,4 +1,4 @@
-// A plain stand-in for Realistic Car Controller's RCC_CarControllerV3, called members only.
+// A plain stand-in for the car-physics asset's RCC_CarControllerV3, called members only.
 using UnityEngine;
 
 public class RCC_CarControllerV3 : MonoBehaviour
