@@ -4,11 +4,13 @@ using UnityStandardAssets.Characters.ThirdPerson;
 
 /// <summary>
 /// The start: does the engine's part for a small scene (the player, one story quest to find a crate of grenades,
-/// the quest UI and menus), plays it through and prints what the game shows.
+/// the quest UI and menus), plays it through and prints what the game shows. The tests build their scenes
+/// with the same parts.
 /// </summary>
 public static class Program
 {
-	static GameObject Inactive(string name, params System.Type[] components)
+	/// <summary>An object built inactive, as a scene holds it: set its fields, then SetActive(true).</summary>
+	public static GameObject Inactive(string name, params System.Type[] components)
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
@@ -19,23 +21,74 @@ public static class Program
 		return go;
 	}
 
-	static T Child<T>(GameObject parent, string name) where T : Component
+	public static T Child<T>(Component parent, string name) where T : Component
 	{
 		T child = new GameObject(name, typeof(T)).GetComponent<T>();
 		child.transform.SetParent(parent.transform);
 		return child;
 	}
 
-	public static void Main()
+	/// <summary>The player with its character, health and body, the new-level panel and the XP popup.</summary>
+	public static MainPlayer Player()
 	{
-		GameObject playerObject = Inactive("Player", typeof(Rigidbody), typeof(Collider), typeof(ThirdPersonCharacter),
+		GameObject go = Inactive("Player", typeof(Rigidbody), typeof(Collider), typeof(ThirdPersonCharacter),
 			typeof(ThirdPersonUserControl), typeof(CharLife), typeof(MainPlayer));
-		MainPlayer player = playerObject.GetComponent<MainPlayer>();
+		MainPlayer player = go.GetComponent<MainPlayer>();
 		player.gosReference = new GameObject[0];
 		player.PanelNewLevel = Inactive("PanelNewLevel");
 		ShowAddedExp addedExp = new GameObject("AddedExp", typeof(ShowAddedExp)).GetComponent<ShowAddedExp>();
-		addedExp.text = Child<Text>(addedExp.gameObject, "Text");
-		playerObject.SetActive(true);
+		addedExp.text = Child<Text>(addedExp, "Text");
+		go.SetActive(true);
+		return player;
+	}
+
+	public static QuestUI QuestUi()
+	{
+		QuestUI ui = Inactive("QuestUI", typeof(QuestUI)).GetComponent<QuestUI>();
+		ui.questButton = Child<Button>(ui, "QuestButton");
+		ui.questButton.gameObject.AddComponent<Image>();
+		ui.infoButton = Child<Button>(ui, "InfoButton");
+		ui.enemyText = Child<Text>(ui, "Enemies");
+		ui.timeText = Child<Text>(ui, "Time");
+		ui.doneText = Child<Text>(ui, "Done");
+		ui.questButton.onClick.AddListener(ui.QuestButton_OnClick);
+		ui.infoButton.onClick.AddListener(ui.InfoButton_OnClick);
+		ui.gameObject.SetActive(true);
+		return ui;
+	}
+
+	/// <summary>The dialog prefab in Resources, GameMenu with its panels, and the notification panel.</summary>
+	public static GameMenu Menus()
+	{
+		GameObject dialog = Host.Prefab(new GameObject("GTADialogWindow"));
+		dialog.AddComponent<Canvas>();
+		GTADialogWindow window = dialog.AddComponent<GTADialogWindow>();
+		window.acceptButton = Child<Button>(window, "Accept");
+		window.discardButton = Child<Button>(window, "Decline");
+		window.titleText = Child<Text>(window, "Title");
+		window.descrText = Child<Text>(window, "Description");
+		window.goldText = Child<Text>(window, "Gold");
+		window.expText = Child<Text>(window, "XP");
+		Host.Resource("GTADialogWindow", dialog);
+
+		UINotification notification = Inactive("Notification", typeof(UINotification)).GetComponent<UINotification>();
+		notification.panel = Inactive("NotificationPanel");
+		notification.icon = Child<Image>(notification.panel.transform, "Icon");
+		notification.text = Child<Text>(notification.panel.transform, "Message");
+		notification.gameObject.SetActive(true);
+
+		GameMenu menu = Inactive("GameMenu", typeof(GameMenu)).GetComponent<GameMenu>();
+		menu.userPanel = Child<RectTransform>(menu, "UserPanel").gameObject;
+		menu.endPanel = Child<Button>(menu, "EndPanel").gameObject;
+		menu.endPanel.GetComponent<Button>().onClick.AddListener(menu.Replay);
+		menu.endPanel.SetActive(false);
+		menu.gameObject.SetActive(true);
+		return menu;
+	}
+
+	public static void Main()
+	{
+		MainPlayer player = Player();
 
 		BaseQuest quest = Host.Prefab(new GameObject("Quest")).AddComponent<BaseQuest>();
 		quest.name = "Lost crate";
@@ -45,7 +98,7 @@ public static class Program
 		quest.gold = 100;
 		quest.xp = 250;
 		quest.icon = new Sprite { name = "crate" };
-		FindItemJob crate = Child<FindItemJob>(quest.gameObject, "Crate");
+		FindItemJob crate = Child<FindItemJob>(quest, "Crate");
 		crate.typeItem = FindItemJob.TYPE_ITEM.GRENADES;
 		crate.itemCount = 5;
 		crate.transform.position = new Vector3(40f, 0f, 12f);
@@ -54,38 +107,9 @@ public static class Program
 		system.quests = new[] { quest };
 		system.randomQuests = new BaseQuest[0];
 		system.gameObject.SetActive(true);
-
-		QuestUI ui = Inactive("QuestUI", typeof(QuestUI)).GetComponent<QuestUI>();
-		ui.questButton = Child<Button>(ui.gameObject, "QuestButton");
-		ui.questButton.gameObject.AddComponent<Image>();
-		ui.infoButton = Child<Button>(ui.gameObject, "InfoButton");
-		ui.enemyText = Child<Text>(ui.gameObject, "Enemies");
-		ui.timeText = Child<Text>(ui.gameObject, "Time");
-		ui.doneText = Child<Text>(ui.gameObject, "Done");
-		ui.questButton.onClick.AddListener(ui.QuestButton_OnClick);
-		ui.infoButton.onClick.AddListener(ui.InfoButton_OnClick);
-		ui.gameObject.SetActive(true);
-
-		GameObject dialog = Host.Prefab(new GameObject("GTADialogWindow"));
-		dialog.AddComponent<Canvas>();
-		GTADialogWindow window = dialog.AddComponent<GTADialogWindow>();
-		window.acceptButton = Child<Button>(dialog, "Accept");
-		window.discardButton = Child<Button>(dialog, "Decline");
-		window.titleText = Child<Text>(dialog, "Title");
-		window.descrText = Child<Text>(dialog, "Description");
-		window.goldText = Child<Text>(dialog, "Gold");
-		window.expText = Child<Text>(dialog, "XP");
-		Host.Resource("GTADialogWindow", dialog);
-
-		GameMenu menu = Inactive("GameMenu", typeof(GameMenu)).GetComponent<GameMenu>();
-		menu.userPanel = Child<RectTransform>(menu.gameObject, "UserPanel").gameObject;
-		menu.endPanel = Child<Button>(menu.gameObject, "EndPanel").gameObject;
-		menu.gameObject.SetActive(true);
-		UINotification notification = Inactive("Notification", typeof(UINotification)).GetComponent<UINotification>();
-		notification.panel = new GameObject("NotificationPanel");
-		notification.icon = Child<Image>(notification.panel, "Icon");
-		notification.text = Child<Text>(notification.panel, "Message");
-		notification.gameObject.SetActive(true);
+		QuestUI ui = QuestUi();
+		Menus();
+		UINotification notification = UINotification.instance;
 
 		do
 		{

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
+using static Program;
 
 /// <summary>Jobs 14 and 15: damage and death, and the player's progress.</summary>
 public class CharacterTests : SceneTest

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Program;
 
 /// <summary>Jobs 20 to 22: motion, image effects and water.</summary>
 public class EffectTests : SceneTest

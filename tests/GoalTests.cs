@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Vehicles.Car;
 using Xunit;
+using static Program;
 
 /// <summary>Jobs 4 to 8: quest goals the player reaches, holds, defuses, races to or drives to.</summary>
 public class GoalTests : SceneTest

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Program;
 
 /// <summary>Jobs 16 to 19: shop rewards, the exit dialog, windows and the background fade.</summary>
 public class MenuTests : SceneTest

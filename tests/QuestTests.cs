@@ -1,32 +1,18 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Program;
 
 /// <summary>Jobs 1 to 3: the quest offer, accepting it through the dialog, and its result.</summary>
 public class QuestTests : SceneTest
 {
-	static QuestUI Ui()
-	{
-		GameObject go = Inactive("QuestUI", typeof(QuestUI));
-		QuestUI ui = go.GetComponent<QuestUI>();
-		ui.questButton = new GameObject("QuestButton", typeof(Button), typeof(Image)).GetComponent<Button>();
-		ui.infoButton = Make<Button>("InfoButton");
-		ui.enemyText = Make<Text>("Enemies");
-		ui.timeText = Make<Text>("Time");
-		ui.doneText = Make<Text>("Done");
-		ui.questButton.onClick.AddListener(ui.QuestButton_OnClick);
-		ui.infoButton.onClick.AddListener(ui.InfoButton_OnClick);
-		go.SetActive(true);
-		return ui;
-	}
-
 	[Fact]
 	public void TheStoryQuestAtTheSavedProgressIsOfferedAfterTheInterval()
 	{
 		BaseQuest second = QuestPrefab("Second", 100);
 		PlayerPrefs.SetInt("CurQuest", 1);
 		GTAQuestSystem system = QuestSystem(QuestPrefab("First", 100), second);
-		QuestUI ui = Ui();
+		QuestUI ui = QuestUi();
 		Host.Run(system.questInterval - 0.5f);
 		Assert.False(ui.questButton.gameObject.activeSelf);
 		Host.Run(1f);
@@ -56,7 +42,7 @@ public class QuestTests : SceneTest
 		prefab.descr = "Take the case";
 		prefab.enames = 3;
 		GTAQuestSystem system = QuestSystem(prefab);
-		QuestUI ui = Ui();
+		QuestUI ui = QuestUi();
 		Host.Run(system.questInterval + 0.5f);
 		ui.questButton.onClick.Invoke();
 		GTADialogWindow dialog = Object.FindObjectOfType<GTADialogWindow>();
@@ -80,7 +66,7 @@ public class QuestTests : SceneTest
 		Menus();
 		BaseQuest prefab = QuestPrefab("Steal", 100);
 		GTAQuestSystem system = QuestSystem(prefab);
-		QuestUI ui = Ui();
+		QuestUI ui = QuestUi();
 		Host.Run(system.questInterval + 0.5f);
 		ui.questButton.onClick.Invoke();
 		GTADialogWindow first = Object.FindObjectOfType<GTADialogWindow>();
@@ -109,7 +95,7 @@ public class QuestTests : SceneTest
 		prefab.ending_text = "The case is ours";
 		prefab.endingComix = Host.Prefab(new GameObject("Comix", typeof(RectTransform))).transform;
 		GTAQuestSystem system = QuestSystem(prefab);
-		QuestUI ui = Ui();
+		QuestUI ui = QuestUi();
 		Accept(system).Completed(true);
 		Host.Frame(0.1f);
 		Assert.Equal(1, system.GetProgerss());
@@ -130,7 +116,7 @@ public class QuestTests : SceneTest
 	{
 		Menus();
 		GTAQuestSystem system = QuestSystem(QuestPrefab("Steal", 2));
-		QuestUI ui = Ui();
+		QuestUI ui = QuestUi();
 		Accept(system);
 		Host.Run(2f);
 		Assert.Equal("Quest failed", UINotification.instance.text.text);

@@ -1,8 +1,8 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
+using static Program;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -22,72 +22,16 @@ public abstract class SceneTest : IDisposable
 		Host.Reset();
 	}
 
-	protected static GameObject Inactive(string name, params Type[] components)
-	{
-		GameObject go = new GameObject(name);
-		go.SetActive(false);
-		foreach (Type type in components)
-		{
-			go.AddComponent(type);
-		}
-		return go;
-	}
-
 	protected static T Make<T>(string name = null) where T : Component
 	{
 		return new GameObject(name ?? typeof(T).Name, typeof(T)).GetComponent<T>();
 	}
 
-	protected static T Child<T>(Component parent, string name) where T : Component
-	{
-		T child = Make<T>(name);
-		child.transform.SetParent(parent.transform);
-		return child;
-	}
-
-	/// <summary>The player with its character, health and body, the new-level panel and the XP popup.</summary>
+	/// <summary>The example's player, and the NPCs' health bars.</summary>
 	protected static MainPlayer Player()
 	{
-		GameObject go = Inactive("Player", typeof(Rigidbody), typeof(Collider), typeof(ThirdPersonCharacter),
-			typeof(ThirdPersonUserControl), typeof(CharLife), typeof(MainPlayer));
-		MainPlayer player = go.GetComponent<MainPlayer>();
-		player.gosReference = new GameObject[0];
-		player.PanelNewLevel = new GameObject("PanelNewLevel");
-		player.PanelNewLevel.SetActive(false);
-		Make<ShowAddedExp>().text = Make<Text>("AddedExp");
 		Make<Healthbars>().bar = Host.Prefab(new GameObject("Bar", typeof(Slider))).GetComponent<Slider>();
-		go.SetActive(true);
-		return player;
-	}
-
-	/// <summary>GameMenu with its panels, the notification panel, and the dialog prefab in Resources.</summary>
-	protected static GameMenu Menus()
-	{
-		GameObject dialog = Host.Prefab(new GameObject("GTADialogWindow"));
-		dialog.AddComponent<Canvas>();
-		GTADialogWindow window = dialog.AddComponent<GTADialogWindow>();
-		window.acceptButton = Child<Button>(window, "Accept");
-		window.discardButton = Child<Button>(window, "Decline");
-		window.titleText = Child<Text>(window, "Title");
-		window.descrText = Child<Text>(window, "Description");
-		window.goldText = Child<Text>(window, "Gold");
-		window.expText = Child<Text>(window, "XP");
-		Host.Resource("GTADialogWindow", dialog);
-
-		UINotification notification = Inactive("Notification", typeof(UINotification)).GetComponent<UINotification>();
-		notification.panel = new GameObject("NotificationPanel");
-		notification.icon = Child<Image>(notification.panel.transform, "Icon");
-		notification.text = Child<Text>(notification.panel.transform, "Message");
-		notification.panel.SetActive(false);
-		notification.gameObject.SetActive(true);
-
-		GameMenu menu = Inactive("GameMenu", typeof(GameMenu)).GetComponent<GameMenu>();
-		menu.userPanel = Child<RectTransform>(menu, "UserPanel").gameObject;
-		menu.endPanel = Child<Button>(menu, "EndPanel").gameObject;
-		menu.endPanel.GetComponent<Button>().onClick.AddListener(menu.Replay);
-		menu.endPanel.SetActive(false);
-		menu.gameObject.SetActive(true);
-		return menu;
+		return Program.Player();
 	}
 
 	/// <summary>A quest kept out of the scene, as the quest system's lists hold them, with its goal below it.</summary>

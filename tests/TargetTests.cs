@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityStandardAssets.Characters.ThirdPerson;
 using Xunit;
+using static Program;
 
 /// <summary>Jobs 9 to 13: quest targets to kill, protect or stop, quest props and map marks.</summary>
 public class TargetTests : SceneTest
