@@ -97,8 +97,8 @@ public class CharLife : MonoBehaviour,IFire {
 	/// </summary>
 	/// <param name="v">величина урона</param>
 	public void SetDamage(float v, float knockDownProbability = 1){//Взять параметры
-		// Without ThirdPersonCharacter no damage applies, so later hits on a dead NPC stop here.
-		if(!GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>()){//Если нет скриптов - которые взаимодействуют с Enemy 
+		// Without ThirdPersonCharacter or health no damage applies, so later hits on the dead stop here.
+		if(!GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>() || lifes<=0){//Если нет скриптов - которые взаимодействуют с Enemy 
 			return;
 		}
 		if(UnityEngine.Random.value < knockDownProbability) {
@@ -143,10 +143,8 @@ public class CharLife : MonoBehaviour,IFire {
 			if(isTaker){
 				GameMenu.Instance.OnEnd(false, 0, 0, Audio_Manager.GameStatus.OnDeath);
 				
-				GameMenu.Instance.OnReplaySuccess += delegate() {
-					// Example: Max_health 1.5 restores 150 health.
-					lifes = MainPlayer.instance.Max_health*100;
-				};
+				GameMenu.Instance.OnReplaySuccess -= RestoreLifes;
+				GameMenu.Instance.OnReplaySuccess += RestoreLifes;
 				
 			}else{							
 				// The body stays for 10 seconds; money spawns one unit above it.
@@ -167,6 +165,11 @@ public class CharLife : MonoBehaviour,IFire {
 		// Tells the object's other components of the hit (IsDieThenQuestComplete listens).
 		SendMessage("OnDamge", SendMessageOptions.DontRequireReceiver);
 
+	}
+
+	void RestoreLifes(){
+		// Example: Max_health 1.5 restores 150 health.
+		lifes = MainPlayer.instance.Max_health*100;
 	}
 
 	#region IFire implementation

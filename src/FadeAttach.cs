@@ -17,7 +17,10 @@ public class FadeAttach : MonoBehaviour {
 		
 		if(isSortorder){			
 			Canvas tempCanvas = fade.GetComponent<Canvas>();
-			lastSortingOrder = tempCanvas.sortingOrder;
+			// Update calls this every frame, so only an order not yet raised is kept to restore.
+			if(tempCanvas.sortingOrder != sortingOrder){
+				lastSortingOrder = tempCanvas.sortingOrder;
+			}
 			tempCanvas.sortingOrder = sortingOrder;
 		}
 	}	
@@ -34,8 +37,7 @@ public class FadeAttach : MonoBehaviour {
 
 		if(isSortorder){			
 			Canvas tempCanvas = fade.GetComponent<Canvas>();
-			lastSortingOrder = tempCanvas.sortingOrder;
-			tempCanvas.sortingOrder = sortingOrder;
+			tempCanvas.sortingOrder = lastSortingOrder;
 		}
 	}
 	

@@ -8,7 +8,7 @@ using System;
 
 /// <summary>
 /// Player stats, levels and inventory. Experience and level come from AchievementsManager;
-/// everything else loads from PlayerPrefs and is saved again every 3 seconds.
+/// everything else loads from PlayerPrefs and is saved again every 3 seconds and on disable.
 /// </summary>
 public class MainPlayer : MonoBehaviour
 {
@@ -216,8 +216,8 @@ public class MainPlayer : MonoBehaviour
         instance = this;
         tpc = GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>();
         charLife = GetComponent<CharLife>();
-        // Loading happens in Awake and again in OnEnable, so re-enabling the player throws away
-        // any values not yet saved and reloads the stored ones.
+        // Loading happens in Awake and again in OnEnable; OnDisable saves first, so re-enabling the
+        // player keeps every value.
         LoadParams();
 
         if (tpc)
@@ -263,6 +263,7 @@ public class MainPlayer : MonoBehaviour
     private void OnDisable()
     {
         SetRefference(false);
+        SaveParams();
         AchievementsManager.OnLevelUp -= AchievementsManager_OnLevelUp;
     }
 

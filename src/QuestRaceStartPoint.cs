@@ -23,6 +23,8 @@ public class QuestRaceStartPoint : MonoBehaviour
         if ((c.transform.root.GetComponent<CarUserControl>()) && c.transform.root.GetComponent<CarUserControl>().enabled)
         {
             GetComponent<IndicateObjOnMap>().enabled = false;
+            // Closed once the race starts, so driving through again spawns no second rival.
+            GetComponent<Collider>().enabled = false;
             finish_point.GetComponent<IndicateObjOnMap>().enabled = true;
             // The finish collider is enabled only now, so it cannot end the race before it starts.
             finish_point.GetComponent<Collider>().enabled = true;

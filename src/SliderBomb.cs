@@ -48,6 +48,7 @@ public class SliderBomb : MonoBehaviour
 		if(!bombs)
 		{
 			gameObject.SetActive(false);
+			return;
 		}
 
 		lastTime += Time.deltaTime;

@@ -35,6 +35,7 @@ public class CharacterTests : SceneTest
 		Assert.True(npc.GetComponent<AIChar>().isFigthing);
 		Assert.Equal(6f, bar.value);
 		npc.SetDamage(6);
+		npc.SetDamage(6);
 		Host.Frame(0.1f);
 		Assert.False(bone.isKinematic);
 		Assert.False(npc.GetComponent<Collider>().enabled);
@@ -55,6 +56,8 @@ public class CharacterTests : SceneTest
 		CharLife life = player.GetComponent<CharLife>();
 		player.Max_health = 1.5f;
 		life.SetDamage(200);
+		life.SetDamage(10);
+		Assert.Equal(-50f, life.lifes);
 		Assert.True(menu.endPanel.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		menu.endPanel.GetComponent<Button>().onClick.Invoke();
@@ -116,6 +119,10 @@ public class CharacterTests : SceneTest
 		Assert.Equal(7, PlayerPrefs.GetInt("inventarGrenadesWhiteMan"));
 		Host.Run(0.2f);
 		Assert.Equal(9, PlayerPrefs.GetInt("inventarGrenadesWhiteMan"));
+		player.InventarGrenades = 11;
+		player.gameObject.SetActive(false);
+		player.gameObject.SetActive(true);
+		Assert.Equal(11, player.InventarGrenades);
 	}
 
 	[Fact]

@@ -101,7 +101,7 @@ public class GoalTests : SceneTest
 	public void ThePlayersCarStartsTheRaceAndWinsItWhileTheRivalFirstFailsIt()
 	{
 		MiniMapMark mark = Make<MiniMapMark>();
-		BaseQuest prefab = QuestPrefab("Race", 100, typeof(IndicateObjOnMap), typeof(QuestRaceStartPoint));
+		BaseQuest prefab = QuestPrefab("Race", 100, typeof(Collider), typeof(IndicateObjOnMap), typeof(QuestRaceStartPoint));
 		GameObject finish = Inactive("Finish", typeof(Collider), typeof(IndicateObjOnMap), typeof(QuestRaceFinishPoint));
 		finish.GetComponent<Collider>().enabled = finish.GetComponent<IndicateObjOnMap>().enabled = false;
 		finish.transform.SetParent(prefab.transform);
