@@ -52,7 +52,7 @@ public class BaseQuest : MonoBehaviour
 			if(endingComix)
 			{
 				// The ending panel is stretched to fill userPanel by zeroing its offsets.
-				Transform work = Instantiate(endingComix) as Transform;
+				Transform work = Instantiate(endingComix);
 				work.SetParent(GameMenu.Instance.userPanel.transform);
 				work.GetComponent<RectTransform>().localScale = Vector3.one;
 				work.GetComponent<RectTransform>().offsetMax = Vector2.zero;

@@ -78,7 +78,7 @@ public class GTAQuestSystem : MonoBehaviour
 	{
 		// Replaces the offered prefab reference with a live copy; the prefab's own Update never
 		// runs, so the timer counts only on the copy.
-		curQuest = (Instantiate(curQuest.transform, Vector3.zero, new Quaternion()) as Transform).GetComponent<BaseQuest>();
+		curQuest = Instantiate(curQuest.transform, Vector3.zero, new Quaternion()).GetComponent<BaseQuest>();
 
 		if(OnQuestStarted != null)
 		{

@@ -77,7 +77,7 @@ public class IsDamageThenStopCar : MonoBehaviour {
 					// Spawns one unit to the left or right of the car, picked at random.
 					Vector3 pos2 = pos + (UnityEngine.Random.Range(0,100) > 50? transform.root.right: -transform.root.right);
 					
-					GameObject work = Instantiate(goPrefabNPS) as GameObject;
+					GameObject work = Instantiate(goPrefabNPS);
 					work.transform.position = pos2;
 					AIChar ai = work.GetComponent<AIChar>();
 					ai.SpeedCharacter = 1f;
