@@ -18,26 +18,26 @@ public class CharLife : MonoBehaviour,IFire {
 	public float maxFireResistance = 50;
 
 	void OnEnable(){
-		bool isNotFinded = false;
+		bool isFound = false;
 		// Destroyed transforms compare equal to null, so their slots are reused before the list
 		// grows.
 		for(int i =0;i<listChars.Count;i++){
 			if(listChars[i]==null){
 				listChars[i] = transform;
-				isNotFinded = true;
+				isFound = true;
 				break;
 			}
 		}
-		if(!isNotFinded){
+		if(!isFound){
 			listChars.Add(transform);
 		}
 		// Only characters without an enabled ThirdPersonUserControl get an NPC health bar.
-		bool isTaker = false;
+		bool isPlayer = false;
 		if(GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>()){
 			if(GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>().enabled){
-				isTaker = true;
+				isPlayer = true;
 			}
-		}if(!isTaker){
+		}if(!isPlayer){
 			Healthbars.instance.SetTarget_NPS(transform);
 		}
 	}
@@ -95,8 +95,8 @@ public class CharLife : MonoBehaviour,IFire {
 	/// <summary>
 	/// наносит урон
 	/// </summary>
-	/// <param name="v">величина урона</param>
-	public void SetDamage(float v, float knockDownProbability = 1){//Взять параметры
+	/// <param name="damage">величина урона</param>
+	public void SetDamage(float damage, float knockDownProbability = 1){//Взять параметры
 		// Without ThirdPersonCharacter or health no damage applies, so later hits on the dead stop here.
 		if(!GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>() || lifes<=0){//Если нет скриптов - которые взаимодействуют с Enemy 
 			return;
@@ -107,7 +107,7 @@ public class CharLife : MonoBehaviour,IFire {
 			GetComponent<Animator>().SetTrigger("ResivePunch");
 		}
 		// Not clamped; health can go below zero.
-		lifes-=v;//Отнять здровье
+		lifes-=damage;//Отнять здровье
 
 		if (GetComponent<AIChar> ())
 			GetComponent<AIChar> ().FigthingOn ();
@@ -117,15 +117,15 @@ public class CharLife : MonoBehaviour,IFire {
 			GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>().SetIsStandable(false);//упасть
 
 
-			bool isTaker = false;
+			bool isPlayer = false;
 			// An enabled ThirdPersonUserControl marks the player; 100 experience is granted only
 			// for AttakeOnPlayer characters.
 			if(GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>() && GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>().enabled){
-				isTaker = true;
+				isPlayer = true;
 			}else if(GetComponent<AttakeOnPlayer>()){
 				MainPlayer.instance.AddExp(100);
 			}
-			if(!isTaker){	
+			if(!isPlayer){	
 				GetComponent<Collider>().enabled = false;
 				Destroy (GetComponent<AIChar>());//убрать скрипт с поведением
 				Destroy (GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonUserControl>());//убрать скрипт пользовательского управления
@@ -140,7 +140,7 @@ public class CharLife : MonoBehaviour,IFire {
 				GetComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>().SetIsStandable(false);//не анимировать - так как уже не нужно
 			}
 			
-			if(isTaker){
+			if(isPlayer){
 				GameMenu.Instance.OnEnd(false, 0, 0, Audio_Manager.GameStatus.OnDeath);
 				
 				GameMenu.Instance.OnReplaySuccess -= RestoreLifes;
