@@ -34,13 +34,13 @@ public class BaseQuest : MonoBehaviour
 		}
 	}
 
-	public void Completed(bool vol)
+	public void Completed(bool result)
 	{
 		// Reports the result before destroying the object; the destroy takes effect at frame end,
 		// so the rewards below still run.
-		GTAQuestSystem.inst.QuestCompletedInter(vol);
+		GTAQuestSystem.inst.QuestCompletedInter(result);
 		Destroy(this.gameObject);
-		if(vol)
+		if(result)
 		{
 			AchievementsManager.AddGold(gold);
 
@@ -52,11 +52,11 @@ public class BaseQuest : MonoBehaviour
 			if(endingComix)
 			{
 				// The ending panel is stretched to fill userPanel by zeroing its offsets.
-				Transform work = Instantiate(endingComix);
-				work.SetParent(GameMenu.Instance.userPanel.transform);
-				work.GetComponent<RectTransform>().localScale = Vector3.one;
-				work.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-				work.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+				Transform comix = Instantiate(endingComix);
+				comix.SetParent(GameMenu.Instance.userPanel.transform);
+				comix.GetComponent<RectTransform>().localScale = Vector3.one;
+				comix.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+				comix.GetComponent<RectTransform>().offsetMin = Vector2.zero;
 			}
 		}
 	}
