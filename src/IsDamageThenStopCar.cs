@@ -73,13 +73,12 @@ public class IsDamageThenStopCar : MonoBehaviour {
 				
 				if(goPrefabNPS)
 				{
-					Vector3 pos = transform.root.position;
 					// Spawns one unit to the left or right of the car, picked at random.
-					Vector3 pos2 = pos + (UnityEngine.Random.Range(0,100) > 50? transform.root.right: -transform.root.right);
+					Vector3 pos = transform.root.position + (UnityEngine.Random.Range(0,100) > 50? transform.root.right: -transform.root.right);
 					
-					GameObject work = Instantiate(goPrefabNPS);
-					work.transform.position = pos2;
-					AIChar ai = work.GetComponent<AIChar>();
+					GameObject npc = Instantiate(goPrefabNPS);
+					npc.transform.position = pos;
+					AIChar ai = npc.GetComponent<AIChar>();
 					ai.SpeedCharacter = 1f;
 					ai.SetAttakedTarged(MainPlayer.instance.transform);
 				}
