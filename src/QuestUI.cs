@@ -72,15 +72,15 @@ public class QuestUI : MonoBehaviour {
     }
 
 
-    private static string sTamplate1 = "{0} : {1}";
-    private static string sTamplate2 = "{0} : {1} : {2}";
-    private static string sTamplate3 = "00";
+    private static string sEnemiesTemplate = "{0} : {1}";
+    private static string sTimeTemplate = "{0} : {1} : {2}";
+    private static string sTwoDigits = "00";
 
     void Update()
     {
         if(enemyText.gameObject.activeSelf)
         {
-            enemyText.text = string.Format(sTamplate1, enemiesLeft, GTAQuestSystem.curQuestEnemies.ToString());
+            enemyText.text = string.Format(sEnemiesTemplate, enemiesLeft, GTAQuestSystem.curQuestEnemies.ToString());
         }
 
         if (timeText.gameObject.activeSelf)
@@ -89,7 +89,7 @@ public class QuestUI : MonoBehaviour {
             // "02 : 05".
             var ts = System.TimeSpan.FromSeconds(GTAQuestSystem.curQuestTime);
 
-            timeText.text = string.Format(sTamplate2, timeLeft, ts.Minutes.ToString(sTamplate3), ts.Seconds.ToString(sTamplate3));
+            timeText.text = string.Format(sTimeTemplate, timeLeft, ts.Minutes.ToString(sTwoDigits), ts.Seconds.ToString(sTwoDigits));
         }
     }
 
