@@ -29,9 +29,9 @@ public class IndicateObjOnMap : MonoBehaviour
 	{
 		// Claims the first minimap mark with no target; if every mark is taken this object gets
 		// none.
-		MiniMapMark[] prefabs = FindObjectsOfType<MiniMapMark>();
+		MiniMapMark[] marks = FindObjectsOfType<MiniMapMark>();
         
-		foreach(MiniMapMark p in prefabs)
+		foreach(MiniMapMark p in marks)
 		{
 			if(p.target == null) 
 			{
