@@ -39,7 +39,7 @@ public class GTAQuestSystem : MonoBehaviour
 
 	public static void AcceptQuest()
 	{
-		inst.AcceptIter();
+		inst.AcceptInter();
 	}
 
 	public static void DeclineQuest()
@@ -74,7 +74,7 @@ public class GTAQuestSystem : MonoBehaviour
 		}
 	}
 
-	void AcceptIter()
+	void AcceptInter()
 	{
 		// Replaces the offered prefab reference with a live copy; the prefab's own Update never
 		// runs, so the timer counts only on the copy.
